@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class Parking_Right : MonoBehaviour 
+{
+	public void OnTriggerEnter(Collider ParkingArea) 
+	{
+		// Only objects tagged Player set the flag.
+		if (ParkingArea.gameObject.tag == "Player") 
+		{
+			// Single static flag shared by every bay's right trigger.
+			ParkingTrigger.Isouter_RightCollider=true;
+		}
+	}
+	
+	public void OnTriggerExit(Collider ParkingArea) 
+	{
+		if (ParkingArea.gameObject.tag == "Player") 
+		{
+			ParkingTrigger.Isouter_RightCollider=false;
+		}
+	}
+}
