@@ -1,6 +1,5 @@
 // Stand-ins for the outside assets that CarSelection calls: NGUI's UISprite and UIButton, Master
-// Audio (sound is a device here, so it logs each sound) and the scene manager (records and logs
-// the screen it loads). Only the members the scripts call.
+// Audio (logs each sound) and the scene manager (records and logs the screen it loads).
 using UnityEngine;
 
 public class UISprite : Component { public string spriteName; }
@@ -21,8 +20,7 @@ public class SMGameEnvironment {
 }
 
 public class SMSceneManager {
-	/// <summary>The screen loaded last.</summary>
-	public string Screen;
+	public string Screen; // the screen loaded last
 
 	public void LoadScreen(string screen) {
 		Screen = screen;

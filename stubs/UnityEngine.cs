@@ -49,7 +49,6 @@ namespace UnityEngine {
 		public void SetActive(bool value) {
 			activeSelf = value;
 		}
-		/// <summary>Calls the method, public or private, on each of the object's scripts.</summary>
 		public void SendMessage(string method, object value) {
 			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToList())
 				Engine.Call(b, method, value);
@@ -62,7 +61,7 @@ namespace UnityEngine {
 		public Renderer renderer { get { return gameObject.GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
 
-		/// <summary>The object's own component first, then its children's, depth first in hierarchy order.</summary>
+		// own component first, then the children's, depth first in hierarchy order
 		public T[] GetComponentsInChildren<T>() where T : Component {
 			return gameObject.components.OfType<T>().Take(1).Concat(GameObject.scene
 				.Where(o => o.transform.parent == transform)
@@ -120,7 +119,6 @@ namespace UnityEngine {
 		public static void Log(object message) { Console.WriteLine(message); }
 	}
 
-	/// <summary>Kept in memory; a missing key reads 0 or "".</summary>
 	public static class PlayerPrefs {
 		static Dictionary<string, object> prefs = new Dictionary<string, object>();
 
@@ -135,14 +133,13 @@ namespace UnityEngine {
 		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 		static List<(MonoBehaviour owner, IEnumerator steps, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
 
-		/// <summary>Empties the scene and starts time again at 0.</summary>
 		public static void Reset() {
 			GameObject.scene.Clear();
 			started.Clear();
 			routines.Clear();
 			Time.time = 0;
 		}
-		/// <summary>Runs a frame: Start once before the first Update, Update on active objects, then the coroutines due.</summary>
+		// one frame: Start once before the first Update, Update on active objects, then the coroutines due
 		public static void Frame(float seconds) {
 			Time.deltaTime = seconds;
 			Time.time += seconds;
