@@ -6,8 +6,7 @@ public class UISprite : Component { public string spriteName; }
 public class UIButton : Component { public bool isEnabled = true; }
 
 public static class MasterAudio {
-	public static float MasterVolumeLevel;
-	public static float PlaylistMasterVolume;
+	public static float MasterVolumeLevel, PlaylistMasterVolume;
 
 	public static void PlaySound(string sound) {
 		Debug.Log("sound " + sound + " at volume " + MasterVolumeLevel);

@@ -21,8 +21,8 @@ namespace UnityEngine {
 	}
 
 	public class GameObject : Object {
-		internal static List<GameObject> scene = new List<GameObject>();
-		internal List<Component> components = new List<Component>();
+		internal static List<GameObject> scene = new();
+		internal List<Component> components = new();
 		public string tag = "Untagged";
 		public Transform transform;
 		public bool activeSelf = true;
@@ -104,7 +104,7 @@ namespace UnityEngine {
 			t = Math.Clamp(t, 0f, 1f);
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
-		public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
+		public override string ToString() { return $"({x:F2}, {y:F2}, {z:F2})"; }
 	}
 
 	public static class Mathf {
@@ -120,7 +120,7 @@ namespace UnityEngine {
 	}
 
 	public static class PlayerPrefs {
-		static Dictionary<string, object> prefs = new Dictionary<string, object>();
+		static Dictionary<string, object> prefs = new();
 
 		static T Get<T>(string key, T none) { return prefs.TryGetValue(key, out object v) ? (T) v : none; }
 		public static float GetFloat(string key) { return Get(key, 0f); }
@@ -130,8 +130,8 @@ namespace UnityEngine {
 	}
 
 	public static class Engine {
-		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
-		static List<(MonoBehaviour owner, IEnumerator steps, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
+		static HashSet<MonoBehaviour> started = new();
+		static List<(MonoBehaviour owner, IEnumerator steps, float at)> routines = new();
 
 		public static void Reset() {
 			GameObject.scene.Clear();
