@@ -5,7 +5,7 @@ public class CarHit : MonoBehaviour {
 	public float CarHealth = 20.0f; 
 	private float health;
 	private bool CarCrashed;
-	private CarGameplay parking;
+	private CarGameplay gameplay;
 	public GameObject particalobject ;
 	private bool taskComplete;
 	public TextMesh Health;
@@ -14,7 +14,7 @@ public class CarHit : MonoBehaviour {
 	void Start () {	
 		PlayerCar = GameObject.Find("PoliceCar"); 
 		health = CarHealth;	
-		parking = (CarGameplay) FindObjectOfType(typeof(CarGameplay));
+		gameplay = (CarGameplay) FindObjectOfType(typeof(CarGameplay));
 	}
 	void Update () {			
 		Vector3 player_pos = PlayerCar.transform.position; // get Player active vactor3
@@ -52,7 +52,7 @@ public class CarHit : MonoBehaviour {
 				StartCoroutine(GameComplete());
 				particalobject.SetActive(true);
 				rigidbody.drag = 2;
-				parking.enemyDown();				
+				gameplay.enemyDown();				
 				taskComplete = true ;
 			}
 		}
@@ -65,7 +65,7 @@ public class CarHit : MonoBehaviour {
 		rigidbody.drag = 4;
 		yield return new WaitForSeconds(1);		
 		// let's show the LEVEL_COMPLETE screen
-		parking.LeveComplete();
+		gameplay.LeveComplete();
 		yield return new WaitForSeconds(1);
 		Destroy(gameObject);		
 	}
