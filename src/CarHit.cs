@@ -18,8 +18,8 @@ public class CarHit : MonoBehaviour {
 	}
 	void Update () {			
 		Vector3 player_pos = PlayerCar.transform.position; // get Player active vactor3
-		Vector3 heps =  Health.transform.position - player_pos;
-		float sqrLen = heps.sqrMagnitude;
+		Vector3 toLabel =  Health.transform.position - player_pos;
+		float sqrLen = toLabel.sqrMagnitude;
 		
 		// The label shows only within about 17.3 units of the player car, because 300 is compared
 		// against the squared distance.
@@ -31,8 +31,8 @@ public class CarHit : MonoBehaviour {
 		{
 			Health.renderer.enabled = true;
 			// Floored, so 7 of 20 shows 35 % and 0.5 of 20 shows 2 %.
-			int x = Mathf.FloorToInt(health/CarHealth*100f);
-			Health.text = x+" %" ;
+			int percent = Mathf.FloorToInt(health/CarHealth*100f);
+			Health.text = percent+" %" ;
 		}
 	}
 	void OnCollisionEnter(Collision collision)
